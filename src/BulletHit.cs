@@ -76,6 +76,7 @@ public class BulletHit : MonoBehaviour
     void LevelComplete()
     {
         Debug.Log("Level Complete");
+        PlayerPrefs.SetInt("TotalLevelsUnlocked", Mathf.Max(PlayerPrefs.GetInt("TotalLevelsUnlocked"), PlayerPrefs.GetInt("CurrentLevel") + 1));
         Loading.Levelname = "Complete";
         SceneManager.LoadScene("Loading");
     }

@@ -272,7 +272,8 @@ public class ButtonActions : MonoBehaviour {
 
 	public void Restore()
 	{
-
+		var skus = new string[] { "com.flying.robot.car.game.flight.drive.noads", "com.flying.robot.car.game.flight.drive.unlocklevels" };
+		GoogleIAB.queryInventory( skus );
 		Debug.Log ("Restore here");
 
 	}

@@ -71,6 +71,7 @@ public class CarCollidedCheck : MonoBehaviour
     void LevelComplete()
     {
         Debug.Log("Level Complete");
+        PlayerPrefs.SetInt("TotalLevelsUnlocked", Mathf.Max(PlayerPrefs.GetInt("TotalLevelsUnlocked"), PlayerPrefs.GetInt("CurrentLevel") + 1));
         Loading.Levelname = "Complete";
         SceneManager.LoadScene("Loading");
     }

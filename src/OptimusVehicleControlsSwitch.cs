@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityStandardAssets.Vehicles.Car;
 
 /// <summary>
 /// Drives Optimus between car, flight and walking forms. Instance is set in Awake, so the last
