@@ -171,6 +171,8 @@ public static class Scenes
 		shooter.BulletPrefab = Prefab ("EnemyBullet", "Untagged");
 		shooter.BulletShootPoint1 = Obj ("RobotGun1", robot, -1f, 2f, 1f).transform;
 		shooter.BulletShootPoint2 = Obj ("RobotGun2", robot, 1f, 2f, 1f).transform;
+		// The muzzles face back, as ShootAtPlayer fires along their negative forward axis.
+		shooter.BulletShootPoint1.localRotation = shooter.BulletShootPoint2.localRotation = Quaternion.Euler (0f, 180f, 0f);
 		Enemy ("EnemyTruck", blast, 0f, 300f).AddComponent<AIRobotController> ().EnemyRobot = Engine.MakePrefab (robot);
 	}
 }

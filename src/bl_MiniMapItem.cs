@@ -10,7 +10,7 @@ public class bl_MiniMapItem : MonoBehaviour
 
     void Start()
     {
-        Marker = new GameObject(gameObject.name + " marker");
+        Marker = new GameObject(gameObject.name + "Marker");
         GameObject map = GameObject.Find("MiniMap");
         if (map != null)
             Marker.transform.parent = map.transform;

@@ -320,7 +320,8 @@ namespace UnityEngine
 		public static bool Frame ()
 		{
 			delta = 0.02f * Time.timeScale;
-			now += delta;
+			// Rounded, so that fifty frames make one second exactly.
+			now = Math.Round (now + 0.02 * Time.timeScale, 9);
 			keysDown.UnionWith (keysPressed);
 			keysPressed.Clear ();
 

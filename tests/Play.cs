@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -41,6 +43,9 @@ static class Play
 	public static string Scene { get { return SceneManager.GetActiveScene ().name; } }
 
 	public static Transform Of (string name) { return GameObject.Find (name).transform; }
+
+	/// <summary>Every object of the scene so named, active or not, oldest first.</summary>
+	public static List<GameObject> All (string name) { return Engine.Scene.Where (o => o.name == name).ToList (); }
 
 	public static void Near (Vector3 expected, Vector3 actual, float tolerance = 0.01f)
 	{
