@@ -120,14 +120,15 @@ public class LevelTests
 	public void PatrolsFollowTheirRoutes ()
 	{
 		Play.Start ("press MenuPlay", "press Level1", "wait 1.1");
-		Assert.InRange (Play.Of ("Starscream").position.z, 259f, 260f);
-		Assert.InRange (Play.Of ("Breakaway").position.z, 259f, 260f);
+		Assert.InRange (Play.Of ("Starscream").position.z, 259f, 259.9f);
+		Assert.InRange (Play.Of ("Breakaway").position.z, 259f, 259.9f);
 		Play.Run ("wait 7");
 		Assert.Equal (180f, Play.Of ("EnemyCar").localEulerAngles.y, 1);
+		Assert.InRange (Play.Of ("EnemyCar").position.z, 20f, 40f);
 		Play.Run ("wait 5");
-		Assert.Equal (180f, Play.Of ("SoundWave").localEulerAngles.y, 1);
+		Assert.Equal ((180f, 180f), (Play.Of ("SoundWave").localEulerAngles.y, Play.Of ("Starscream").localEulerAngles.y));
 		Assert.Contains ("destination 5 reached", Play.Run ("wait 8"));
-		Assert.Equal (180f, Play.Of ("BumbleBeeVehicle").localEulerAngles.y, 1);
+		Assert.Equal ((180f, 180f), (Play.Of ("BumbleBeeVehicle").localEulerAngles.y, Play.Of ("Breakaway").localEulerAngles.y));
 	}
 
 	[Fact]
