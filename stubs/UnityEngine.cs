@@ -84,7 +84,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (string type) { return gameObject.GetComponent (type); }
 		internal virtual Component Clone () { return (Component)MemberwiseClone (); }
 	}
 
@@ -124,10 +123,7 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse (parent.rotation) * value; }
 		}
 
-		public Vector3 localEulerAngles {
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler (value); }
-		}
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
@@ -209,7 +205,7 @@ namespace UnityEngine
 	public class SerializeField : Attribute { }
 	public class HeaderAttribute : PropertyAttribute { public HeaderAttribute (string header) { } }
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{

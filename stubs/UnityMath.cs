@@ -10,15 +10,12 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0f); }
-		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-		public override string ToString () { return string.Format ("({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) : this (x, y, 0f) { }
 
 		public static Vector3 zero { get { return new Vector3 (0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3 (1f, 1f, 1f); } }
@@ -41,7 +38,6 @@ namespace UnityEngine
 		public override int GetHashCode () { return HashCode.Combine (x, y, z); }
 
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
@@ -78,8 +74,6 @@ namespace UnityEngine
 		{
 			return Axis (Vector3.up, y) * Axis (new Vector3 (1f, 0f, 0f), x) * Axis (Vector3.forward, z);
 		}
-
-		public static Quaternion Euler (Vector3 e) { return Euler (e.x, e.y, e.z); }
 
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion (-q.x, -q.y, -q.z, q.w); }
 
