@@ -28,8 +28,8 @@ public class AIRobotController : MonoBehaviour
     {
         bl_MiniMapItem Item1 = gameObject.GetComponent("bl_MiniMapItem") as bl_MiniMapItem;
         Item1.HideItem();
-        Instantiate(EnemyRobot, gameObject.transform.position, Quaternion.identity);
-        EnemyRobot.transform.rotation = gameObject.transform.rotation;
+        GameObject Robot = Instantiate(EnemyRobot, gameObject.transform.position, Quaternion.identity);
+        Robot.transform.rotation = gameObject.transform.rotation;
         gameObject.SetActive(false);
 
     }

@@ -35,7 +35,8 @@ public class BulletHit : MonoBehaviour
                     targetsvalue++;
                     targets.text = targetsvalue.ToString();
                 }
-                StartCoroutine(DestroyVehicle(this.gameObject, 0.1f));
+                // The label runs it: a coroutine of this vehicle would stop when DestroyVehicle deactivates it.
+                targets.StartCoroutine(DestroyVehicle(this.gameObject, 0.1f));
 
                 int value = PlayerPrefs.GetInt("PlayerHealth");
                 Debug.Log("health=" + value);

@@ -137,8 +137,12 @@ public class LevelTests
 		Play.Level (1);
 		Play.Run ("move VehicleOptimus 0 0 180", "wait 1");
 		Assert.NotNull (GameObject.Find ("EnemyTruck"));
-		Play.Run ("move VehicleOptimus 0 0 220", "wait 1.1");
+		Play.Of ("EnemyTruck").rotation = Quaternion.Euler (0f, 90f, 0f);
+		Play.Run ("move VehicleOptimus 0 0 220", "wait 0.98");
 		Assert.Null (GameObject.Find ("EnemyTruck") ?? GameObject.Find ("EnemyTruckMarker"));
+		// The robot comes in turned as the truck was, before it first faces the player.
+		Assert.Equal (90f, Play.Of ("EnemyRobot").localEulerAngles.y, 3);
+		Play.Run ("wait 0.1");
 		Play.Near (new Vector3 (0f, 0f, 300f), Play.Of ("EnemyRobot").position);
 		Assert.Equal (180f, Play.Of ("EnemyRobot").localEulerAngles.y, 3);
 		Play.Run ("wait 2.3");
