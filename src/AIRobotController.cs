@@ -26,7 +26,7 @@ public class AIRobotController : MonoBehaviour
     }
     void SwitchVehicleToRobo()
     {
-        bl_MiniMapItem Item1 = gameObject.GetComponent("bl_MiniMapItem") as bl_MiniMapItem;
+        bl_MiniMapItem Item1 = gameObject.GetComponent<bl_MiniMapItem>();
         Item1.HideItem();
         GameObject Robot = Instantiate(EnemyRobot, gameObject.transform.position, Quaternion.identity);
         Robot.transform.rotation = gameObject.transform.rotation;

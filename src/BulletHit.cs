@@ -61,7 +61,7 @@ public class BulletHit : MonoBehaviour
     IEnumerator DestroyVehicle(GameObject Vehicle, float delayTime)
     {
 
-        bl_MiniMapItem Item1 = Vehicle.GetComponent("bl_MiniMapItem") as bl_MiniMapItem;
+        bl_MiniMapItem Item1 = Vehicle.GetComponent<bl_MiniMapItem>();
         Item1.HideItem();
         Vehicle.SetActive(false);
         GameObject VehicleOnFire = Instantiate(BlastVehicle, Vehicle.transform.position, Vehicle.transform.rotation);

@@ -57,7 +57,7 @@ public class CarCollidedCheck : MonoBehaviour
         yield return new WaitForSeconds(delayTime);
         GameObject ParticleVeh = GameObject.Find("MeshFireCarHit");
         ParticleVeh.transform.position = Vector3.zero;
-        bl_MiniMapItem Item1 = Vehicle.GetComponent("bl_MiniMapItem") as bl_MiniMapItem;
+        bl_MiniMapItem Item1 = Vehicle.GetComponent<bl_MiniMapItem>();
         Item1.HideItem();
         Destroy(Vehicle);
         

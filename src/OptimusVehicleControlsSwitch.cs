@@ -124,15 +124,15 @@ public class OptimusVehicleControlsSwitch : MonoBehaviour {
 		// Robot is checked before flight because walking from the car also sets isHeliOn. Bullets
 		// fly at 100 units/s for 2 s, so they reach about 200 units.
 		if (isRobotOn) {
-			GameObject Bullet = (GameObject)Instantiate (BulletPrefab, RobotBulletTransform.position, RobotBulletTransform.rotation);
+			GameObject Bullet = Instantiate (BulletPrefab, RobotBulletTransform.position, RobotBulletTransform.rotation);
 			Bullet.GetComponent<Rigidbody> ().velocity = Bullet.transform.forward * 100;
 			Destroy (Bullet, 2.0f);
 		} else if (isHeliOn) {
-			GameObject Bullet = (GameObject)Instantiate (BulletPrefab, FlightBulletTransform.position, FlightBulletTransform.rotation);
+			GameObject Bullet = Instantiate (BulletPrefab, FlightBulletTransform.position, FlightBulletTransform.rotation);
 			Bullet.GetComponent<Rigidbody> ().velocity = Bullet.transform.forward * 100;
 			Destroy (Bullet, 2.0f);
 		} else {
-			GameObject Bullet = (GameObject)Instantiate (BulletPrefab, CarBulletTransform.position, CarBulletTransform.rotation);
+			GameObject Bullet = Instantiate (BulletPrefab, CarBulletTransform.position, CarBulletTransform.rotation);
 			Bullet.GetComponent<Rigidbody> ().velocity = Bullet.transform.forward * 100;
 			Destroy (Bullet, 2.0f);
 		}

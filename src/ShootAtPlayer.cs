@@ -22,7 +22,7 @@ public class ShootAtPlayer : MonoBehaviour {
 
 	void ShootFromPoint1 ()
 	{
-		GameObject Bullet = (GameObject)Instantiate (BulletPrefab, BulletShootPoint1.position, BulletShootPoint1.rotation);
+		GameObject Bullet = Instantiate (BulletPrefab, BulletShootPoint1.position, BulletShootPoint1.rotation);
 		// The negative speed sends bullets backward along the muzzle's forward axis.
 		Bullet.GetComponent<Rigidbody> ().velocity = Bullet.transform.forward * -100;
 		Destroy (Bullet, 2.0f);
@@ -30,7 +30,7 @@ public class ShootAtPlayer : MonoBehaviour {
 	}
 	void ShootFromPoint2 ()
 	{
-		GameObject Bullet = (GameObject)Instantiate (BulletPrefab, BulletShootPoint2.position, BulletShootPoint2.rotation);
+		GameObject Bullet = Instantiate (BulletPrefab, BulletShootPoint2.position, BulletShootPoint2.rotation);
 		Bullet.GetComponent<Rigidbody> ().velocity = Bullet.transform.forward * -100;
 		Destroy (Bullet, 2.0f);
 		Invoke ("ShootFromPoint2", 0.15f);

@@ -53,7 +53,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T> () where T : Component { return components.OfType<T> ().FirstOrDefault (); }
-		public Component GetComponent (string type) { return components.FirstOrDefault (c => c.GetType ().Name == type); }
 		public T[] GetComponents<T> () where T : Component { return components.OfType<T> ().ToArray (); }
 
 		public T AddComponent<T> () where T : Component, new ()
