@@ -16,7 +16,6 @@ public class CarDriving : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 _v3EndPoint = mt_endPoint.position;
         _startDist = Vector3.Distance(mv_startPoint, mt_endPoint.position);
         CarDrive();
     }

@@ -12,15 +12,11 @@ public class UnityAdsExample : MonoBehaviour
    
     void Start()
     {
-        string gameId = null;
-
-        gameId = androidGameId;
-
         // Initialises only where ads are supported and only once, so running Start again does not
         // initialise a second time.
         if (Advertisement.isSupported && !Advertisement.isInitialized)
         {
-            Advertisement.Initialize(gameId, testMode);
+            Advertisement.Initialize(androidGameId, testMode);
         }
 
       

@@ -25,12 +25,12 @@ public class VehicleInstantiate : MonoBehaviour
         // reading .transform throws.
         Transform sspatrol = GameObject.Find("StarscreamEndpoint2").transform;
 
-        GameObject Starscream = Instantiate(StarscreamPrefab, sspatrol.position, sspatrol.rotation);
+        Instantiate(StarscreamPrefab, sspatrol.position, sspatrol.rotation);
     }
 
     void CreateBreakawayVehicle()
     {
         Transform bwpatrol = GameObject.Find("BreakAwayEndpoint2").transform;
-        GameObject Breakaway = Instantiate(BreakawayPrefab, bwpatrol.position, bwpatrol.rotation);
+        Instantiate(BreakawayPrefab, bwpatrol.position, bwpatrol.rotation);
     }
 }
