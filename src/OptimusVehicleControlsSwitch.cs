@@ -157,10 +157,10 @@ public class OptimusVehicleControlsSwitch : MonoBehaviour {
 			if (!isRobotOn) {
 				// The car is placed 1 unit below the flyer and keeps only its yaw, so it sits
 				// level.
-				VehicleOptimus.transform.position = OptimusFlying.transform.position - new Vector3 (0f, 1f, 0f);
+				VehicleOptimus.transform.position = OptimusFlying.transform.position - Vector3.up;
 				VehicleOptimus.transform.rotation = Quaternion.Euler (0f, OptimusFlying.transform.localEulerAngles.y, 0f);
 			} else {
-				VehicleOptimus.transform.position = WalkingRobot.transform.position + new Vector3 (0f, 1f, 0f);
+				VehicleOptimus.transform.position = WalkingRobot.transform.position + Vector3.up;
 				// Adds back the 90 degrees that SwitchToRobo subtracted. A robot at yaw 0 gives a
 				// car at yaw 90.
 				VehicleOptimus.transform.rotation = Quaternion.Euler (0f, WalkingRobot.transform.localEulerAngles.y + 90f, 0f);
@@ -339,7 +339,7 @@ public class OptimusVehicleControlsSwitch : MonoBehaviour {
 	{
 		Debug.Log ("Called in missile");
 		GameObject Mesh = GameObject.Find ("MeshFireCarHit");
-		Mesh.transform.position = new Vector3 (0f, 0f, 0f);
+		Mesh.transform.position = Vector3.zero;
 	}
 
 }

@@ -138,7 +138,7 @@ public class VehicleMoveWarPath : MonoBehaviour
             Debug.Log("destination 5 reached");
             // An absolute heading of world +Z, so the three relative turns are reset once per
             // loop.
-            Vehicle.transform.rotation = Quaternion.Euler(0, 0, 0);
+            Vehicle.transform.rotation = Quaternion.identity;
         }
     }
 }
