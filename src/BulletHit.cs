@@ -15,7 +15,7 @@ public class BulletHit : MonoBehaviour
        
     }
 
-    private void OnCollisionEnter(Collision collName)
+    private void OnCollisionEnter(Collision col)
     {
         if (!PlayerPrefs.HasKey("PlayerHealth"))
         {
@@ -23,7 +23,7 @@ public class BulletHit : MonoBehaviour
             Debug.Log("plyer health=" + PlayerPrefs.GetInt("PlayerHealth"));
             PlayerPrefs.SetInt("PlayerHealth", PlayerPrefs.GetInt("CurrentLevel"));
         }
-        if (collName.collider.tag == "bullet")
+        if (col.collider.tag == "bullet")
         {
             HitCount++;
             if (HitCount == 1)
@@ -50,7 +50,7 @@ public class BulletHit : MonoBehaviour
                     Invoke("LevelComplete", 1.0f);
 
                 }
-                collName.gameObject.tag = "Untagged";
+                col.gameObject.tag = "Untagged";
                 GameObject ParticleVeh = GameObject.Find("MeshFireCarHit");
                 ParticleVeh.transform.position = this.gameObject.transform.position;
               
